@@ -19,10 +19,10 @@ namespace EmailWOChange
     public partial class Form1 : Form
     {
 	/// <summary>
-	/// Fixed absolute path used for the existence check, the provider probe, every fetch and the
-	/// settings update.
+	/// Path from the DirPath application setting, used for the existence check, the provider
+	/// probe, every fetch and the settings update.
 	/// </summary>
-	string DirPath = "C:\\CYDELIX\\EmailWOchange.mdb";
+	string DirPath = BeldeVel.Properties.Settings.Default.DirPath;
 
     public Form1()
     {
@@ -267,7 +267,6 @@ namespace EmailWOChange
                     // non-empty.
                     if (Txt_Username.Text != "" && Txt_Password.Text != "")
                     {
-                        SmtpServer.UseDefaultCredentials = true;
                         SmtpServer.Credentials = new NetworkCredential(Txt_Username.Text, Txt_Password.Text);
                     }
 

@@ -12,5 +12,14 @@ namespace BeldeVel.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("C:\\CYDELIX\\EmailWOchange.mdb")]
+        public string DirPath {
+            get {
+                return ((string)(this["DirPath"]));
+            }
+        }
     }
 }

@@ -1,0 +1,3 @@
+CREATE TABLE tblEmailSettings (EmailID INTEGER, SMTPServerName TEXT(255), SMTPPort TEXT(255), IsSSL BIT, FromName TEXT(255), UserName TEXT(255), [Password] TEXT(255));
+INSERT INTO tblEmailSettings (EmailID, SMTPServerName, SMTPPort, IsSSL, FromName, UserName, [Password]) VALUES (1, '', '25', 0, '', '', '');
+CREATE TABLE tblEmailWOchange (WOnumber TEXT(255), Employee TEXT(255), EmailAddress TEXT(255), FromEmployee TEXT(255), FromEmployeeEmail TEXT(255), ToEmployee TEXT(255), AssignChange TEXT(255), DueChange TEXT(255), DueFrom DATETIME, DueTo DATETIME, SchedChange TEXT(255), SchedFrom DATETIME, SchedTo DATETIME, PriChange TEXT(255), PriFrom TEXT(255), PriTo TEXT(255));
