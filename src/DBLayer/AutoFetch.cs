@@ -73,7 +73,7 @@ namespace DBLayer
 			DataSet DS = Conn.ExeSelectQuery(SQL, "", RootRelativeFilePath);
 			Conn = null;
 
-			if(DS.Tables[DSTableName].Rows.Count > 0)
+			if(DS.Tables.Count > 0 && DS.Tables[DSTableName].Rows.Count > 0)
 			{
 				for(int Index = 0; Index < DS.Tables[DSTableName].Rows.Count; Index++)
 				{
@@ -99,7 +99,7 @@ namespace DBLayer
 			DataSet DS = Conn.ExeSelectQuery(SQL, "0,1", RootRelativeFilePath);
 			Conn = null;
 
-			if(DS.Tables[DSTableName].Rows.Count > 0)
+			if(DS.Tables.Count > 0 && DS.Tables[DSTableName].Rows.Count > 0)
 			{
 				Value = DS.Tables[DSTableName].Rows[0][0].ToString();
 			}

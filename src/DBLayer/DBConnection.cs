@@ -154,15 +154,13 @@ namespace DBLayer {
             // Exceptions from Open or ExecuteNonQuery are not caught here and reach the caller.
             int efr = 0;
 
-            OleDbConnection conn = new OleDbConnection(ReturnConnectionString(RootRelativeFilePath));
-            conn.Open();
+            using (OleDbConnection conn = new OleDbConnection(ReturnConnectionString(RootRelativeFilePath)))
+            {
+                conn.Open();
 
-            OleDbCommand cmd = new OleDbCommand(Query, conn);
-            efr = cmd.ExecuteNonQuery();
-            cmd.Dispose();
-
-            conn.Close();
-            conn.Dispose();
+                using (OleDbCommand cmd = new OleDbCommand(Query, conn))
+                    efr = cmd.ExecuteNonQuery();
+            }
 
             return efr;
         }
@@ -173,17 +171,17 @@ namespace DBLayer {
         {
             int efr = 0;
 
-            OleDbConnection conn = new OleDbConnection(ReturnConnectionString(RootRelativeFilePath));
-            conn.Open();
+            using (OleDbConnection conn = new OleDbConnection(ReturnConnectionString(RootRelativeFilePath)))
+            {
+                conn.Open();
 
-            OleDbCommand cmd = new OleDbCommand(Query, conn);
-            for (int i = 0; i < Values.Length; i++)
-                cmd.Parameters.AddWithValue("@p" + i, Values[i]);
-            efr = cmd.ExecuteNonQuery();
-            cmd.Dispose();
-
-            conn.Close();
-            conn.Dispose();
+                using (OleDbCommand cmd = new OleDbCommand(Query, conn))
+                {
+                    for (int i = 0; i < Values.Length; i++)
+                        cmd.Parameters.AddWithValue("@p" + i, Values[i]);
+                    efr = cmd.ExecuteNonQuery();
+                }
+            }
 
             return efr;
         }

@@ -261,24 +261,22 @@ namespace EmailWOChange
                 {
                     // A non-numeric port makes int.Parse throw here, inside the inner try, so it
                     // is reported as a failed send.
-                    SmtpClient SmtpServer = new SmtpClient(Txt_SMTPServerName.Text, int.Parse(Txt_SMTPPort.Text));
-
-                    // Credentials are attached only when both the username and the password are
-                    // non-empty.
-                    if (Txt_Username.Text != "" && Txt_Password.Text != "")
+                    using (SmtpClient SmtpServer = new SmtpClient(Txt_SMTPServerName.Text, int.Parse(Txt_SMTPPort.Text)))
                     {
-                        SmtpServer.Credentials = new NetworkCredential(Txt_Username.Text, Txt_Password.Text);
+                        // Credentials are attached only when both the username and the password are
+                        // non-empty.
+                        if (Txt_Username.Text != "" && Txt_Password.Text != "")
+                        {
+                            SmtpServer.Credentials = new NetworkCredential(Txt_Username.Text, Txt_Password.Text);
+                        }
+
+                        if (Chk_SSL.Checked)
+                        {
+                            SmtpServer.EnableSsl = true;
+                        }
+
+                        SmtpServer.Send(myMail);
                     }
-
-                    if (Chk_SSL.Checked)
-                    {
-                        SmtpServer.EnableSsl = true;
-                    }
-
-                    SmtpServer.Send(myMail);
-
-
-                    SmtpServer = null;
                 }
                 catch (Exception e)
                 {
@@ -288,9 +286,14 @@ namespace EmailWOChange
                     e.InnerException + Environment.NewLine;
                 }
 
-                myMail = null;
+                myMail.Dispose();
             }
-            catch { }
+            catch (Exception e)
+            {
+                Status = "Failed";
+                Error = "Error: " + e.Message + Environment.NewLine +
+                e.InnerException + Environment.NewLine;
+            }
 
             this.Cursor = Cursors.Default;
 

@@ -119,12 +119,15 @@ namespace EmailWOChange.Tests
                 App.Find<TextBox>(Form, "Txt_SMTPPort").Text = "2526";
                 App.Find<CheckBox>(Form, "Chk_SSL").Checked = true;
                 App.Press(Form, "Btn_Test");
+                App.Find<TextBox>(Form, "Txt_Username").Text = "dispatch";
+                App.Press(Form, "Btn_Test");
             });
 
-            Assert.Equal(4, Messages.Count);
+            Assert.Equal(6, Messages.Count);
             Assert.StartsWith("Error: ", Messages[0]);
             Assert.StartsWith("Failed. Error: Error: ", Messages[1]);
             Assert.StartsWith("Failed. Error: Error: ", Messages[3]);
+            Assert.StartsWith("Failed. Error: Error: ", Messages[5]);
             Assert.Equal(0, Server.ReceivedEmailCount);
         }
 
