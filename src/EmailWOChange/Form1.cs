@@ -152,15 +152,15 @@ namespace EmailWOChange
                     // An empty value prints as empty. Otherwise the text is parsed with the
                     // current culture and reprinted as MM/dd/yyyy, which drops any time part.
                     // Unparseable text throws, and nothing in this handler catches it.
-                    string DuteFrom = oAuto.Field["DueFrom"].ToString();
-                    if (DuteFrom != "")
-                        DuteFrom = DateTime.Parse(DuteFrom).ToString("MM/dd/yyyy");
+                    string DueFrom = oAuto.Field["DueFrom"].ToString();
+                    if (DueFrom != "")
+                        DueFrom = DateTime.Parse(DueFrom).ToString("MM/dd/yyyy");
 
                     string DueTo = oAuto.Field["DueTo"].ToString();
                     if (DueTo != "")
                         DueTo = DateTime.Parse(DueTo).ToString("MM/dd/yyyy");
 
-                    OutputChange.AppendLine("<br>DateDue - Changed From " + DuteFrom + " To " + DueTo);
+                    OutputChange.AppendLine("<br>DateDue - Changed From " + DueFrom + " To " + DueTo);
                 }
                 else
                     OutputChange.AppendLine("<br>DateDue - Unchanged");
