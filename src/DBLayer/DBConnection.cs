@@ -52,16 +52,16 @@ namespace DBLayer {
         /// </summary>
         static public bool SetConnectionString(string RootRelativeFilePath)
         {
-            string TempConnectionString = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=[[FILEPATH]];User Id=admin;Password=;";
-            string TempConnectionString1 = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=[[FILEPATH]];User Id=admin;Password=;";
-            bool IsConnectionSuccess = IsConnection(TempConnectionString.Replace("[[FILEPATH]]", RootRelativeFilePath));
+            string AceConnectionString = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=[[FILEPATH]];User Id=admin;Password=;";
+            string JetConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=[[FILEPATH]];User Id=admin;Password=;";
+            bool IsConnectionSuccess = IsConnection(AceConnectionString.Replace("[[FILEPATH]]", RootRelativeFilePath));
             if (IsConnectionSuccess)
-                ConnectionString = TempConnectionString;
+                ConnectionString = AceConnectionString;
             else
             {
-                IsConnectionSuccess = IsConnection(TempConnectionString1.Replace("[[FILEPATH]]", RootRelativeFilePath));
+                IsConnectionSuccess = IsConnection(JetConnectionString.Replace("[[FILEPATH]]", RootRelativeFilePath));
                 if (IsConnectionSuccess)
-                    ConnectionString = TempConnectionString1;
+                    ConnectionString = JetConnectionString;
             }
             return IsConnectionSuccess;
 
@@ -73,9 +73,9 @@ namespace DBLayer {
         /// </summary>
         static public string ReturnConnectionString(string RootRelativeFilePath)
         {
-            string ConnectionString1 = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=[[FILEPATH]];User Id=admin;Password=;";
-            ConnectionString1 = ConnectionString1.Replace("[[FILEPATH]]", RootRelativeFilePath);
-            return ConnectionString1;
+            string JetConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=[[FILEPATH]];User Id=admin;Password=;";
+            JetConnectionString = JetConnectionString.Replace("[[FILEPATH]]", RootRelativeFilePath);
+            return JetConnectionString;
         }
 
         // this is the variable for connection string
