@@ -225,8 +225,7 @@ namespace EmailWOChange
         {
 			// The greeting and the signature are filled at call time: [[EMP]] later, the sender
 			// name from the From Name box now.
-			string Body = "Hi [[EMP]]," + "<br>" + "[[CHANGED]]" + "<br>" + "<br>" + "Thanks," + "<br>" + Txt_FromName.Text;
-            return Body;
+			return "Hi [[EMP]]," + "<br>" + "[[CHANGED]]" + "<br>" + "<br>" + "Thanks," + "<br>" + Txt_FromName.Text;
         }
 
         /// <summary>
